@@ -13,7 +13,7 @@ public static class StartHost
 {
     public static string StreamingAssets { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
     /// <summary>The newer build that the server stand-in serves in the README's run.</summary>
-    public static string ServerBuild { get { return Path.Combine(AppContext.BaseDirectory, "ServerBuild"); } }
+    public static string ServerBuild { get { return Path.Combine(AppContext.BaseDirectory, "server"); } }
     public static bool LoadSceneReached { get; private set; }
 
     /// <summary>A new engine, the device set, the prefabs registered and the start scene built.</summary>

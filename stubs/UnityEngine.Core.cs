@@ -115,21 +115,18 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        /// <summary>An active object by name, or by a path ending in its name ("/" first: from a root).</summary>
         public static GameObject Find(string name)
         {
+            string[] parts = name.TrimStart('/').Split('/');
             foreach (GameObject go in EngineHost.gameObjects.ToArray())
             {
-                if (!go.Live || go.transform.parent != null) continue;
-                if (go.name == name) return go;
-                int slash = name.IndexOf('/');
-                if (slash > 0 && go.name == name.Substring(0, slash))
-                {
-                    Transform t = go.transform.Find(name.Substring(slash + 1));
-                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-                }
+                if (!go.Live) continue;
+                Transform t = go.transform;
+                int i = parts.Length - 1;
+                for (; i >= 0 && t != null && t.name == parts[i]; i--) t = t.parent;
+                if (i < 0 && (!name.StartsWith("/") || t == null)) return go;
             }
-            foreach (GameObject go in EngineHost.gameObjects.ToArray())
-                if (go.Live && go.name == name) return go;
             return null;
         }
 

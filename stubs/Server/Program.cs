@@ -18,6 +18,8 @@ public static class GameServer
 {
     /// <summary>Every message the error log received, oldest first.</summary>
     public static readonly List<string> Errors = new List<string>();
+    /// <summary>The path of every request, oldest first.</summary>
+    public static readonly List<string> Requests = new List<string>();
 
     public static void Main(string[] args)
     {
@@ -31,6 +33,7 @@ public static class GameServer
         builder.WebHost.UseUrls(url);
         builder.Logging.ClearProviders();
         WebApplication app = builder.Build();
+        app.Use((context, next) => { lock (Requests) Requests.Add(context.Request.Path.Value); return next(context); });
         app.MapPost("/{**path}", (HttpRequest request) => Version(folder, request));
         app.MapGet("/{**path}", (HttpRequest request) => Get(folder, request));
         return app;
