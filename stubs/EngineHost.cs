@@ -30,6 +30,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in gameObjects.ToArray()) go.destroyed = true;
+            foreach (Component c in components.ToArray()) c.destroyed = true;
             gameObjects.Clear(); components.Clear(); coroutines.Clear(); Assets.Clear();
             AndroidCalls.Clear(); AndroidAnswers.Clear(); OpenedUrls.Clear();
             QuitRequested = false; pendingScene = null; activeScene = "Start";

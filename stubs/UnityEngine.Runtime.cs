@@ -19,11 +19,21 @@ namespace UnityEngine
     {
         public static void Log(object message) { Write(LogType.Log, message, ""); }
         public static void LogWarning(object message) { Write(LogType.Warning, message, ""); }
-        public static void LogError(object message) { Write(LogType.Error, message, new System.Diagnostics.StackTrace(1, false).ToString()); }
-        public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? ""); }
+        public static void LogError(object message) { Write(LogType.Error, message, Trace()); }
+        /// <summary>The trace keeps the script's frames, not the engine's reflection calls.</summary>
+        public static void LogException(Exception e)
+        {
+            string trace = string.Join("\n", (e.StackTrace ?? "").Split('\n').TakeWhile(l => !l.Contains("System.Reflection.") && !l.Contains("InvokeStub_")));
+            Write(LogType.Exception, e.GetType().Name + ": " + e.Message, trace);
+        }
         public static void Assert(bool condition, object message = null)
         {
-            if (!condition) Write(LogType.Assert, message ?? "Assertion failed", new System.Diagnostics.StackTrace(1, false).ToString());
+            if (!condition) Write(LogType.Assert, message ?? "Assertion failed", Trace());
+        }
+        /// <summary>The caller's nearest frames, as short as Unity's script traces.</summary>
+        private static string Trace()
+        {
+            return string.Join("\n", new System.Diagnostics.StackTrace(2, false).ToString().Split('\n').Take(6));
         }
         private static void Write(LogType type, object message, string stackTrace)
         {
