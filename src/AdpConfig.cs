@@ -38,19 +38,11 @@ public class AdpConfig : ScriptableObject
         public float minRange;
         public float maxRange;
         /// <summary>
-        /// Compare never returns a negative number, so List.Sort orders by this comparer, not by
-        /// value.
+        /// Orders bands by value, lowest first; List.Sort uses it through an AdpData instance.
         /// </summary>
         public int Compare(AdpData aa, AdpData bb)
         {
-            if (aa.value > bb.value)
-            {
-                return 0;
-            }
-            else
-            {
-                return 1;
-            }
+            return aa.value.CompareTo(bb.value);
         }
     }
 
@@ -88,7 +80,7 @@ public class AdpConfig : ScriptableObject
         // Floors first, so 177.9 is compared as 177.
         value = Mathf.Floor(value);
         var ins = this;
-        ins.list.Sort();
+        ins.list.Sort(new AdpData());
         AdpData max = null;
         AdpData min = null;
         for (int i = 0; i < ins.list.Count; i++)
@@ -96,7 +88,6 @@ public class AdpConfig : ScriptableObject
             if (ins.list[i].value < value)
             {
                 min = ins.list[i];
-                break;
             }
         }
         for (int i = 0; i < ins.list.Count; i++)
@@ -116,7 +107,7 @@ public class AdpConfig : ScriptableObject
     public AdpData InsertAdpData(float value)
     {
         var ins = this;
-        ins.list.Sort();
+        ins.list.Sort(new AdpData());
 
         AdpData max = null;
         AdpData min = null;
@@ -126,7 +117,6 @@ public class AdpConfig : ScriptableObject
             if (ins.list[i].value < value)
             {
                 min = ins.list[i];
-                break;
             }
         }
         for (int i = 0; i < ins.list.Count; i++)
@@ -164,7 +154,7 @@ public class AdpConfig : ScriptableObject
             }
         }
         // Sorted again so the new entry takes its place among the others.
-        ins.list.Sort();
+        ins.list.Sort(new AdpData());
         return dataInstance;
     }
 }

@@ -22,7 +22,9 @@ public class CanvasAdpManager :MonoBehaviour
 	}
 	void Start ()
 	{
+		CaculationCanvasMatch ();
 		MakeAdpWithSnapshot ();
+		SetSafeArea ();
 	}
 	void SetSafeArea ()
 	{

@@ -16,12 +16,12 @@ public class CsGameTool : MonoBehaviour
 	//设置图片；
 	public void SetMaterialTexture(Material mat, Texture tex)
 	{
-
+		mat.mainTexture = tex;
 	}
 
 	//计算全局位置；
-	public void CalcGlobaPositionWithLocalPos(Transform parent, Vector3 localPos)
+	public Vector3 CalcGlobaPositionWithLocalPos(Transform parent, Vector3 localPos)
 	{
-
+		return parent.TransformPoint(localPos);
 	}
 }

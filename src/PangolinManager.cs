@@ -85,13 +85,21 @@ public class PangolinManager : MonoBehaviour
 
     public void ShowRewardAd()
     {
-        // Loading is asynchronous, so showing is refused until rewardAd has been set.
-        if (rewardAd == null)
+        // Loading is asynchronous, so showing is refused until rewardAd (Android) or
+        // expressRewardAd (iOS) has been set.
+        if (rewardAd == null && expressRewardAd == null)
         {
             Debug.Log("请先加载广告");
             return;
         }
-        rewardAd.ShowRewardVideoAd();
+        if (rewardAd != null)
+        {
+            rewardAd.ShowRewardVideoAd();
+        }
+        else
+        {
+            expressRewardAd.ShowRewardVideoAd();
+        }
     }
 
     string GetChannel_Name()
@@ -102,6 +110,7 @@ public class PangolinManager : MonoBehaviour
     void OnDestroy()
     {
         rewardAd = null;
+        expressRewardAd = null;
     }
 
 }

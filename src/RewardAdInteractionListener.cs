@@ -14,14 +14,16 @@ class RewardAdInteractionListener : IRewardAdInteractionListener
     {
         Debug.Log("关闭广告");
         PangolinManager.Instance.rewardAd = null;
+        PangolinManager.Instance.expressRewardAd = null;
     }
 
     public void OnAdShow()
     {
         Debug.Log("广告展示");
-        // rewardAd is cleared on show, close, completion and error, so after any of these events
-        // the manager holds no reward ad.
+        // rewardAd and expressRewardAd are cleared on show, close, completion and error, so after
+        // any of these events the manager holds no reward ad.
         PangolinManager.Instance.rewardAd = null;
+        PangolinManager.Instance.expressRewardAd = null;
     }
 
     public void OnAdVideoBarClick()
@@ -41,11 +43,13 @@ class RewardAdInteractionListener : IRewardAdInteractionListener
     {
         Debug.Log("视频播放完毕");
         PangolinManager.Instance.rewardAd = null;
+        PangolinManager.Instance.expressRewardAd = null;
     }
 
     public void OnVideoError()
     {
         Debug.Log("视频播放错误");
         PangolinManager.Instance.rewardAd = null;
+        PangolinManager.Instance.expressRewardAd = null;
     }
 }

@@ -16,9 +16,22 @@ public class SnapData : ScriptableObject
     /// </summary>
     public Dictionary<string,int> SnapMap;
     public List<SnapObject> SnapList;
+    /// <summary>
+    /// A new snapshot whose entries, matched by hashcode, lie value of the way from min (0) to
+    /// max (1).
+    /// </summary>
     public static SnapData Combine (SnapData max, SnapData min, float value)
     {
-        return null;
+        var result = ScriptableObject.CreateInstance<SnapData> ();
+        foreach (var a in min.SnapList)
+        {
+            var b = max.SnapList.Find (s => s.hashcode == a.hashcode);
+            if (b != null)
+            {
+                result.SnapList.Add (SnapObject.Lerp (a, b, value));
+            }
+        }
+        return result;
     }
     public SnapData ()
     {

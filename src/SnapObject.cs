@@ -118,6 +118,30 @@ public class SnapObject
 
 		return CalculateMD5Hash (str_Info.ToString ());
 	}
+	/// <summary>
+	/// The entry value of the way from a (0) to b (1); switches and enums are a's.
+	/// </summary>
+	public static SnapObject Lerp (SnapObject a, SnapObject b, float value)
+	{
+		var r = (SnapObject)a.MemberwiseClone ();
+		r.Position = Vector3.Lerp (a.Position, b.Position, value);
+		r.Rotation = Quaternion.Lerp (a.Rotation, b.Rotation, value);
+		r.localPosition = Vector3.Lerp (a.localPosition, b.localPosition, value);
+		r.localScale = Vector3.Lerp (a.localScale, b.localScale, value);
+		r.localRotation = Quaternion.Lerp (a.localRotation, b.localRotation, value);
+		r.offsetMax = Vector2.Lerp (a.offsetMax, b.offsetMax, value);
+		r.offsetMin = Vector2.Lerp (a.offsetMin, b.offsetMin, value);
+		r.anchoredPosition3D = Vector3.Lerp (a.anchoredPosition3D, b.anchoredPosition3D, value);
+		r.pivot = Vector2.Lerp (a.pivot, b.pivot, value);
+		r.sizeDelta = Vector2.Lerp (a.sizeDelta, b.sizeDelta, value);
+		r.anchorMax = Vector2.Lerp (a.anchorMax, b.anchorMax, value);
+		r.anchoredPosition = Vector2.Lerp (a.anchoredPosition, b.anchoredPosition, value);
+		r.anchorMin = Vector2.Lerp (a.anchorMin, b.anchorMin, value);
+		r.spacing = Mathf.Lerp (a.spacing, b.spacing, value);
+		r.grid_spacing = Vector2.Lerp (a.grid_spacing, b.grid_spacing, value);
+		r.cellSize = Vector2.Lerp (a.cellSize, b.cellSize, value);
+		return r;
+	}
 	public void SetData (GameObject gobj)
 	{
 		RectTransform rect = gobj.GetComponent<RectTransform> ();

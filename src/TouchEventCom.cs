@@ -141,6 +141,7 @@ public class TouchEventCom : EventTrigger
     //按下
     public override void OnPointerDown(PointerEventData data)
     {
+        this.clickBeginEvent?.Invoke(data);
         if (this.pointerDownEvent == null)
             return;
 
@@ -159,6 +160,7 @@ public class TouchEventCom : EventTrigger
     //抬起
     public override void OnPointerUp(PointerEventData data)
     {
+        this.clickEndEvent?.Invoke(data);
         if (this.pointerUpEvent == null)
             return;
 

@@ -85,15 +85,17 @@ namespace ByteDance.Union
 
     public sealed class AdNative
     {
+        /// <summary>The last ad handed to a listener, for a test to look at.</summary>
+        public static RewardVideoAd LastAd { get; private set; }
         public void LoadRewardVideoAd(AdSlot slot, IRewardVideoAdListener listener)
         {
             if (string.IsNullOrEmpty(slot.CodeId)) listener.OnError(40004, "code id is empty");
-            else listener.OnRewardVideoAdLoad(new RewardVideoAd(slot));
+            else listener.OnRewardVideoAdLoad((RewardVideoAd)(LastAd = new RewardVideoAd(slot)));
         }
         public void LoadExpressRewardAd(AdSlot slot, IRewardVideoAdListener listener)
         {
             if (string.IsNullOrEmpty(slot.CodeId)) listener.OnError(40004, "code id is empty");
-            else listener.OnExpressRewardVideoAdLoad(new ExpressRewardVideoAd(slot));
+            else listener.OnExpressRewardVideoAdLoad((ExpressRewardVideoAd)(LastAd = new ExpressRewardVideoAd(slot)));
         }
     }
 
