@@ -31,6 +31,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in gameObjects.ToArray()) go.destroyed = true;
             foreach (Component c in components.ToArray()) c.destroyed = true;
+            foreach (Object asset in Assets.Values) asset.destroyed = true;
             gameObjects.Clear(); components.Clear(); coroutines.Clear(); Assets.Clear();
             AndroidCalls.Clear(); AndroidAnswers.Clear(); OpenedUrls.Clear();
             QuitRequested = false; pendingScene = null; activeScene = "Start";
@@ -134,7 +135,7 @@ namespace UnityEngine
         /// <summary>Runs a change, then sends Awake, OnEnable and OnDisable to what it woke or put to sleep.</summary>
         internal static void ChangeState(GameObject go, Action change)
         {
-            Behaviour[] before = go.GetComponentsInChildren<Behaviour>(true).Where(b => b.isActiveAndEnabled).ToArray();
+            Behaviour[] before = go.GetComponentsInChildren<Behaviour>(true).Where(b => b.awoken && b.isActiveAndEnabled).ToArray();
             change?.Invoke();
             foreach (Component c in go.GetComponentsInChildren<Component>(true))
             {
