@@ -301,7 +301,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     bool declaredInEngine = f.DeclaringType.Assembly == typeof(EngineHost).Assembly;
-                    if (!(engine || declaredInEngine ? true : f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
+                    if (!engine && !declaredInEngine && !f.IsPublic && !f.IsDefined(typeof(SerializeField))) continue;
                     if (f.DeclaringType == typeof(Behaviour)) continue;
                     object value = f.GetValue(from);
                     if (value is Object o && map.TryGetValue(o, out Object mapped)) value = mapped;

@@ -226,7 +226,6 @@ namespace UnityEngine
             parentValue.children.Insert(Math.Min(index, parentValue.children.Count), this);
         }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
         public Transform Find(string path)
         {
             Transform t = this;

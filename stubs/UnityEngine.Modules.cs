@@ -14,14 +14,12 @@ namespace UnityEngine.Events
     {
         protected readonly List<Delegate> listeners = new List<Delegate>();
         public void RemoveAllListeners() { listeners.Clear(); }
-        public int listenerCount { get { return listeners.Count; } }
     }
 
     [Serializable]
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
     }
 
@@ -29,7 +27,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in listeners.ToArray()) a(arg0); }
     }
 }
@@ -43,7 +40,6 @@ namespace UnityEngine.SceneManagement
         public static event Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
         /// <summary>Applied at the start of the next frame, as Unity does.</summary>
         public static void LoadScene(string sceneName) { EngineHost.LoadScene(sceneName); }
-        public static Scene GetActiveScene() { return new Scene(EngineHost.activeScene); }
         internal static void RaiseLoaded(Scene scene) { sceneLoaded?.Invoke(scene, LoadSceneMode.Single); }
         internal static void ResetEvents() { sceneLoaded = null; }
     }

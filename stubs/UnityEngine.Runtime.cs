@@ -18,7 +18,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Write(LogType.Log, message, ""); }
-        public static void LogWarning(object message) { Write(LogType.Warning, message, ""); }
         public static void LogError(object message) { Write(LogType.Error, message, Trace()); }
         /// <summary>The trace keeps the script's frames, not the engine's reflection calls.</summary>
         public static void LogException(Exception e)
@@ -229,8 +228,6 @@ namespace UnityEngine
         }
         public Color32[] GetPixels32() { return (Color32[])pixels.Clone(); }
         public void SetPixels32(Color32[] colors) { pixels = (Color32[])colors.Clone(); }
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
-        public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
         public void Apply() { }
         /// <summary>Copies from RenderTexture.active, as the GPU read-back does.</summary>
         public void ReadPixels(Rect source, int destX, int destY)
@@ -352,7 +349,6 @@ namespace UnityEngine
     {
         public float alpha { get; set; } = 1;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
     public class Collider : Component { }
     public class Collider2D : Behaviour { }
@@ -367,7 +363,6 @@ namespace UnityEngine
         /// <summary>The device's last fix; the host or a test sets it.</summary>
         public LocationInfo lastData { get; set; }
         public void Start() { status = LocationServiceStatus.Running; }
-        public void Stop() { status = LocationServiceStatus.Stopped; }
     }
     public static class Input
     {

@@ -143,7 +143,6 @@ namespace UnityEngine.UI
     {
         public enum FitMode { Unconstrained, MinSize, PreferredSize }
         public FitMode horizontalFit { get; set; }
-        public FitMode verticalFit { get; set; }
     }
 
     public abstract class LayoutGroup : UIBehaviour

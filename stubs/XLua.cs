@@ -171,13 +171,12 @@ return reg";
         }
     }
 
-    public class LuaBase : IDisposable
+    public class LuaBase
     {
         protected readonly LuaEnv env;
         internal readonly int reference;
         internal LuaBase(LuaEnv env, int reference) { this.env = env; this.reference = reference; }
         internal void Push(State s) { s.RawGetInteger(LuaRegistry.Index, reference); }
-        public void Dispose() { }
     }
 
     public class LuaTable : LuaBase
