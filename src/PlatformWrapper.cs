@@ -45,32 +45,34 @@ public class PlatformWrapper : MonoBehaviour
     }
 
     /// <summary>
-    /// Calls the current activity's method of that name; other platforms have no such call.
+    /// The Android activity that answers native calls; other platforms have no such call.
     /// </summary>
-    private static void CallNative(string method, params object[] args)
+    private static AndroidJavaObject CurrentActivity(string method)
     {
         if (Application.platform != RuntimePlatform.Android)
         {
             Debug.Log(Application.platform + " has no native call " + method);
-            return;
+            return null;
         }
         using (AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            player.GetStatic<AndroidJavaObject>("currentActivity").Call(method, args);
+            return player.GetStatic<AndroidJavaObject>("currentActivity");
+        }
+    }
+
+    private static void CallNative(string method, params object[] args)
+    {
+        AndroidJavaObject activity = CurrentActivity(method);
+        if (activity != null)
+        {
+            activity.Call(method, args);
         }
     }
 
     private static T QueryNative<T>(string method)
     {
-        if (Application.platform != RuntimePlatform.Android)
-        {
-            Debug.Log(Application.platform + " has no native query " + method);
-            return default(T);
-        }
-        using (AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-        {
-            return player.GetStatic<AndroidJavaObject>("currentActivity").Call<T>(method);
-        }
+        AndroidJavaObject activity = CurrentActivity(method);
+        return activity != null ? activity.Call<T>(method) : default(T);
     }
 
     /// <summary>

@@ -23,12 +23,16 @@ public class SnapData : ScriptableObject
     public static SnapData Combine (SnapData max, SnapData min, float value)
     {
         var result = ScriptableObject.CreateInstance<SnapData> ();
+        if (max.NeedRebuild () == true)
+        {
+            max.RebuildMap ();
+        }
         foreach (var a in min.SnapList)
         {
-            var b = max.SnapList.Find (s => s.hashcode == a.hashcode);
-            if (b != null)
+            int index;
+            if (max.SnapMap.TryGetValue (a.hashcode, out index))
             {
-                result.SnapList.Add (SnapObject.Lerp (a, b, value));
+                result.SnapList.Add (SnapObject.Lerp (a, max.SnapList[index], value));
             }
         }
         return result;

@@ -7,19 +7,13 @@ using UnityEngine;
 
 public class UniWebViewMessage
 {
-    public string RawMessage { get; }
-    public string Scheme { get; }
-    public string Path { get; }
     public Dictionary<string, string> Args { get; } = new Dictionary<string, string>();
 
     public UniWebViewMessage(string rawMessage)
     {
-        RawMessage = rawMessage;
         int colon = rawMessage.IndexOf("://", StringComparison.Ordinal);
-        Scheme = rawMessage.Substring(0, colon);
         string rest = rawMessage.Substring(colon + 3);
         int q = rest.IndexOf('?');
-        Path = Uri.UnescapeDataString(q < 0 ? rest : rest.Substring(0, q));
         if (q < 0) return;
         foreach (string pair in rest.Substring(q + 1).Split('&', StringSplitOptions.RemoveEmptyEntries))
         {

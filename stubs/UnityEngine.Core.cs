@@ -177,7 +177,6 @@ namespace UnityEngine
         }
         public void StopCoroutine(string methodName) { EngineHost.StopCoroutines(this, methodName); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() { EngineHost.StopCoroutines(this, null); }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -196,7 +195,6 @@ namespace UnityEngine
 
         public override Transform transform { get { return this; } }
         public Transform parent { get { return parentValue; } set { SetParent(value, true); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 pos = position, scale = lossyScale;

@@ -79,8 +79,6 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) { values[key] = value; }
         public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
         public static void Save() { }
     }
@@ -320,10 +318,9 @@ namespace UnityEngine
         public RenderTexture targetTexture { get; set; }
         public int cullingMask { get; set; } = -1;
         public Shader replacementShader { get; private set; }
-        public string replacementTag { get; private set; }
         public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
         public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
-        public void SetReplacementShader(Shader shader, string replacementTag) { replacementShader = shader; this.replacementTag = replacementTag; }
+        public void SetReplacementShader(Shader shader, string replacementTag) { replacementShader = shader; }
         /// <summary>No scene is drawn: the target is cleared to the background colour.</summary>
         public void Render()
         {

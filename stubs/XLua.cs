@@ -436,6 +436,14 @@ return reg";
             if (s.PCall(argCount, 1, 0) != LuaStatus.OK) throw new LuaException(s.ToString(-1, false));
         }
 
+        /// <summary>Runs a Lua helper over the four tables on top of the stack, leaving them there.</summary>
+        private static void CallRegOnTables(State s, string name)
+        {
+            for (int i = 0; i < 4; i++) s.PushCopy(-4);
+            CallReg(s, name, 4);
+            s.Pop(1);
+        }
+
         /// <summary>Pushes the function inside the Lua wrapper that raises what luaL_error hands back.</summary>
         internal static void PushWrapped(State s, LuaDLL.lua_CSFunction f)
         {
@@ -461,9 +469,7 @@ return reg";
             LuaDLL.lua_CSFunction csNewIndexer, Type base_type, LuaDLL.lua_CSFunction arrayIndexer, LuaDLL.lua_CSFunction arrayNewIndexer)
         {
             State s = State.FromIntPtr(L);
-            for (int i = 0; i < 4; i++) s.PushCopy(-4);
-            CallReg(s, "endobj", 4);
-            s.Pop(1);
+            CallRegOnTables(s, "endobj");
             translator.AddObjectMetamethods(s, OBJ_META_IDX);
             s.PushCopy(OBJ_META_IDX);
             translator.SetMetatable(type, s.Ref(LuaRegistry.Index));
@@ -482,9 +488,7 @@ return reg";
         public static void EndClassRegister(Type type, IntPtr L, ObjectTranslator translator)
         {
             State s = State.FromIntPtr(L);
-            for (int i = 0; i < 4; i++) s.PushCopy(-4);
-            CallReg(s, "endcls", 4);
-            s.Pop(1);
+            CallRegOnTables(s, "endcls");
             s.GetField(LuaRegistry.Index, RegKey);
             s.GetField(-1, "classes");
             s.PushCopy(CLS_IDX - 2);
