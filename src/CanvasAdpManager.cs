@@ -37,8 +37,6 @@ public class CanvasAdpManager :MonoBehaviour
 			return;
 		}
 		var statusBarHeight = Screen.height - Screen.safeArea.height;
-		// The measured inset is replaced with a fixed 88 pixels.
-		statusBarHeight = 88;
 		foreach (RectTransform child in transform)
 		{
 			if (child.name == "UIRt")
@@ -46,7 +44,7 @@ public class CanvasAdpManager :MonoBehaviour
 				foreach (RectTransform child2 in child)
 				{
 					// Shrinks each height by the share of the screen the inset takes, e.g. 1000
-					// tall on a 1920 screen becomes 1000 - 88000/1920 ≈ 954.2.
+					// tall on a 1920 screen with an 88-pixel inset becomes 1000 - 88000/1920 ≈ 954.2.
 					var offsetMax = child2.rect.height - (child2.rect.height * statusBarHeight) / Screen.height;
 					child2.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, offsetMax);
 					
@@ -86,8 +84,8 @@ public class CanvasAdpManager :MonoBehaviour
 		{
 			Debug.Log ("Not find ssss");
 		}
-		// Runs even when snap is null, which builds the path "Snapshot/".
-		return ResourceManager.Instance.LoadAsset (new StringBuilder ().Append ("Snapshot/").Append (snap).ToString ()) as SnapData;
+		// Runs even when snap is null, which builds the path "Snapshot/.asset".
+		return ResourceManager.Instance.LoadAsset (new StringBuilder ().Append ("Snapshot/").Append (snap).Append (".asset").ToString ()) as SnapData;
 	}
 	public void MakeAdpWithSnapshot ()
 	{

@@ -177,6 +177,7 @@ public class ImageViewer : MonoBehaviour, IDragHandler, IEndDragHandler
 			UpdateValues(-tmp);
 			yield return new WaitForFixedUpdate();
 		}
+		UpdateValues(-end);
     }
 
 	/// <summary>

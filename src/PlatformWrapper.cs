@@ -764,7 +764,8 @@ public class PlatformWrapper : MonoBehaviour
 
     public Texture2D GenQrTexture(string content)
     {
-        BitMatrix matrix = new QRCodeWriter().encode(content, BarcodeFormat.QR_CODE, QrSize, QrSize);
+        BitMatrix matrix = new QRCodeWriter().encode(content, BarcodeFormat.QR_CODE, QrSize, QrSize,
+            new Dictionary<EncodeHintType, object> { [EncodeHintType.CHARACTER_SET] = "UTF-8" });
         Texture2D texture = new Texture2D(matrix.Width, matrix.Height);
         Color32[] pixels = new Color32[matrix.Width * matrix.Height];
         for (int y = 0; y < matrix.Height; y++)

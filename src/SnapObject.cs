@@ -28,26 +28,22 @@ public class SnapObject
 	//Relativeposition by  componetns [HorizontalOrVerticalLayoutGroup or VerticalLayoutGroup] and grid
 	public bool HasHorOrVeriInfo = false ;
 	public bool HasGridInfo = false;
-	/// <summary>
-	/// These are auto-properties, which Unity does not serialize, so their values do not survive
-	/// being saved in an asset; only the public fields do.
-	/// </summary>
-	public float spacing {set;get;}
-	public bool childForceExpandWidth  {set;get;}
-	public bool childForceExpandHeight{set;get;}
-	public bool childControlWidth {set;get;}
-	public bool childControlHeight{set;get;}
-	public TextAnchor childAlignment{set;get;}
+	public float spacing;
+	public bool childForceExpandWidth;
+	public bool childForceExpandHeight;
+	public bool childControlWidth;
+	public bool childControlHeight;
+	public TextAnchor childAlignment;
 	public RectOffset padding;
 
 	//GridLayoutGroup href="https://docs.unity3d.com/ScriptReference/UI.GridLayoutGroup.html"
-	public int constraintCount {set;get;}
-	public Vector2 grid_spacing {set;get;}
+	public int constraintCount;
+	public Vector2 grid_spacing;
 	
-	public GridLayoutGroup.Constraint constraint {set;get;}
-	public GridLayoutGroup.Corner startCorner  {set;get;}
-	public GridLayoutGroup.Axis startAxis  {set;get;}
-	public Vector2 cellSize  {set;get;}
+	public GridLayoutGroup.Constraint constraint;
+	public GridLayoutGroup.Corner startCorner;
+	public GridLayoutGroup.Axis startAxis;
+	public Vector2 cellSize;
 	public SnapObject ()
 	{
 		hashcode = "";
@@ -57,9 +53,7 @@ public class SnapObject
 	{
 		// 如果输入序列可以随时间变化，请改用增量散列函数
 		MD5 md5 = MD5.Create ();
-		// ASCII encoding turns non-ASCII characters in names into '?', so names that differ only
-		// in such characters give the same hash.
-		byte[] inputBytes = Encoding.ASCII.GetBytes (input);
+		byte[] inputBytes = Encoding.UTF8.GetBytes (input);
 		byte[] hash = md5.ComputeHash (inputBytes);
 
 		// 通过使用 hash 的每字节格式字符串“X2”构造 

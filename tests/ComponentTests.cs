@@ -32,6 +32,7 @@ public class ComponentTests
         Application.persistentDataPath = persistent;
         Screen.width = 720;
         Screen.height = 1440;
+        Screen.safeArea = new Rect(0, 0, 720, 1350);
         var config = ScriptableObject.CreateInstance<AdpConfig>();
         config.InsertAdpData(50);
         EngineHost.Assets["Assets/Resources/Snapshot/AdpConfig.asset"] = config;
@@ -47,9 +48,9 @@ public class ComponentTests
         var snap = ScriptableObject.CreateInstance<SnapData>();
         snap.SetSnapData(panel);
         panel.transform.localPosition = Vector3.zero;
-        PatchPartsTests.Bundle(persistent, "assetsmap.bytes.assetbundle", ("Assets/Resources/AssetsMap.bytes", "snapshot.assetbundle|Snapshot/50"));
-        PatchPartsTests.Bundle(persistent, "snapshot.assetbundle", ("Assets/Resources/Snapshot/50", "asset"));
-        EngineHost.Assets["Assets/Resources/Snapshot/50"] = snap;
+        PatchPartsTests.Bundle(persistent, "assetsmap.bytes.assetbundle", ("Assets/Resources/AssetsMap.bytes", "snapshot.assetbundle|Snapshot/50.asset"));
+        PatchPartsTests.Bundle(persistent, "snapshot.assetbundle", ("Assets/Resources/Snapshot/50.asset", "asset"));
+        EngineHost.Assets["Assets/Resources/Snapshot/50.asset"] = snap;
         foreach (string name in new[] { "assetsmap.bytes.assetbundle", "snapshot.assetbundle" })
             ResourceManager.Instance.AddAssetBundle(AssetBundle.LoadFromFile(AssetBundleUtility.GetPersistentDataPath(name)));
         ResourceManager.Instance.InitAssetsMap();
@@ -58,8 +59,8 @@ public class ComponentTests
         Frames(1);
         Assert.Equal(0.5f - (1 - 1280f / 1440) / 2, root.GetComponent<CanvasScaler>().matchWidthOrHeight, 4);
         Assert.Equal(new Vector3(10, 20, 0), panel.transform.localPosition);
-        Assert.Equal(1000 - 1000 * 88f / 1440, ((RectTransform)panel.transform).rect.height, 3);
-        Assert.Equal(500 - 500 * 88f / 1440, ((RectTransform)inner.transform).rect.height, 3);
+        Assert.Equal(1000 - 1000 * 90f / 1440, ((RectTransform)panel.transform).rect.height, 3);
+        Assert.Equal(500 - 500 * 90f / 1440, ((RectTransform)inner.transform).rect.height, 3);
 
         Screen.height = 1280;
         var other = new GameObject("Other", typeof(RectTransform));
@@ -108,12 +109,15 @@ public class ComponentTests
         GameObject grid = UI("Grid", root.transform, new Vector2(3, 4), new Vector2(50, 60), typeof(GridLayoutGroup));
         list.GetComponent<VerticalLayoutGroup>().spacing = 8;
         grid.GetComponent<GridLayoutGroup>().cellSize = new Vector2(20, 20);
+        grid.GetComponent<GridLayoutGroup>().constraintCount = 3;
         var min = ScriptableObject.CreateInstance<SnapData>();
         min.SetSnapData(list);
         min.SetSnapData(grid);
         list.transform.localScale = new Vector3(2, 2, 2);
         min.SetSnapData(list);
         Assert.Equal(2, min.SnapList.Count);
+        SnapObject[] saved = min.SnapList.Select(o => JsonUtility.FromJson<SnapObject>(JsonUtility.ToJson(o))).ToArray();
+        Assert.Equal((8f, new Vector2(20, 20), 3), (saved[0].spacing, saved[1].cellSize, saved[1].constraintCount));
 
         list.transform.localScale = Vector3.one;
         ((RectTransform)list.transform).sizeDelta = new Vector2(1, 1);
@@ -135,6 +139,16 @@ public class ComponentTests
         list.transform.localPosition = Vector3.zero;
         min.GetSnapData(list);
         Assert.Equal(Vector3.zero, list.transform.localPosition);
+
+        Assert.Equal("900150983CD24FB0D6963F7D28E17F72", SnapObject.CalculateMD5Hash("abc"));
+        GameObject shop = UI("Btn", UI("商店", root.transform, Vector2.zero, Vector2.one).transform, new Vector2(5, 0), Vector2.one);
+        GameObject bag = UI("Btn", UI("背包", root.transform, Vector2.zero, Vector2.one).transform, new Vector2(7, 0), Vector2.one);
+        min.SetSnapData(shop);
+        min.SetSnapData(bag);
+        shop.transform.localPosition = bag.transform.localPosition = Vector3.zero;
+        min.GetSnapData(shop);
+        min.GetSnapData(bag);
+        Assert.Equal((new Vector3(5, 0, 0), new Vector3(7, 0, 0)), (shop.transform.localPosition, bag.transform.localPosition));
     }
 
     [Fact]
@@ -163,10 +177,12 @@ public class ComponentTests
         Frames(12);
         Assert.Equal(2, viewer.Value);
 
-        var drag = new PointerEventData(null) { pressPosition = new Vector2(400, 0), position = new Vector2(220, 0) };
+        var drag = new PointerEventData(null) { pressPosition = new Vector2(400, 0), position = new Vector2(148, 0) };
         viewer.OnDrag(drag);
         viewer.OnEndDrag(drag);
+        Frames(12);
         Assert.Equal(3, viewer.Value);
+        Assert.Equal(Vector3.zero, Node(3).localPosition);
         Assert.Equal(new[] { 1, 0, 2, 3 }, changes);
     }
 

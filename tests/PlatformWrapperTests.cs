@@ -94,10 +94,10 @@ public class PlatformWrapperTests
     public void AQrCodeMadeHereReadsBackFromAnImage()
     {
         PlatformWrapper pw = NewScene(RuntimePlatform.Android);
-        Texture2D qr = pw.GenQrTexture("room:12345");
+        Texture2D qr = pw.GenQrTexture("房间 654321");
         var image = new GameObject("qr").AddComponent<Image>();
         image.sprite = Sprite.Create(qr, new Rect(0, 0, qr.width, qr.height), Vector2.zero);
-        Assert.Equal("room:12345", pw.GetContentFromQr(image));
+        Assert.Equal("房间 654321", pw.GetContentFromQr(image));
 
         var blank = new Texture2D(64, 64);
         blank.SetPixels32(Enumerable.Repeat(new Color32(255, 255, 255, 255), 64 * 64).ToArray());
