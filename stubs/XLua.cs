@@ -1,6 +1,7 @@
 // Stand-in for xLua's runtime (namespaces XLua and XLua.LuaDLL), running real Lua 5.4 through the
 // KeraLua package. A C# function never raises a Lua error itself: luaL_error hands the message
 // back behind a marker, and the Lua wrapper put around every registered function raises it.
+// Strings cross as UTF-8. Types and objects with no generated wrap are reached by reflection.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,7 +62,7 @@ namespace XLua
         public static void AddIniter(Action<LuaEnv, ObjectTranslator> initer) { initers.Add(initer); }
 
         private const string Setup = @"
-local marker, import, searcher = ...
+local marker, import, searcher, get, set, call = ...
 local function check(...)
   if select('#', ...) > 0 and rawequal((...), marker) then error((select(2, ...)), 0) end
   return ...
@@ -86,12 +87,33 @@ function reg.endcls(cls, meta, getters, setters)
   meta.__newindex = function(t, k, v) local s = setters[k] if s then s(v) else rawset(t, k, v) end end
   setmetatable(cls, meta)
 end
-import = reg.wrap(import)
+import, get, set, call = reg.wrap(import), reg.wrap(get), reg.wrap(set), reg.wrap(call)
+-- Members found by reflection: of the object indexed, or static ones of the type T.
+function reg.members(meta, T)
+  local methods = {}
+  meta.__index = function(o, k)
+    local m = methods[k]
+    if m ~= nil then return m end
+    local isMethod, v = get(T or o, k, T ~= nil)
+    if not isMethod then return v end
+    if T then m = function(...) return call(T, k, true, ...) end
+    else m = function(self, ...) return call(self, k, false, ...) end end
+    methods[k] = m
+    return m
+  end
+  meta.__newindex = function(o, k, v) set(T or o, k, v, T ~= nil) end
+end
+local function class(T)
+  local meta = { __call = function(_, ...) return call(T, '.ctor', true, ...) end }
+  reg.members(meta, T)
+  return setmetatable({}, meta)
+end
 local function namespace(path)
   return setmetatable({}, { __index = function(t, k)
     local name = path and (path .. '.' .. k) or k
-    local found = import(name)
+    local found, T = import(name)
     local v = reg.classes[name]
+    if v == nil and T ~= nil then v = class(T) end
     if v == nil and found then v = namespace(name) end
     if v ~= nil then rawset(t, k, v) end
     return v
@@ -110,6 +132,7 @@ return reg";
         public LuaEnv()
         {
             state = new State(true);
+            state.Encoding = System.Text.Encoding.UTF8;
             translator = new ObjectTranslator(this, state);
             ObjectTranslatorPool.Instance.Add(state.Handle, translator);
             state.NewTable();
@@ -118,7 +141,10 @@ return reg";
             state.GetField(LuaRegistry.Index, LuaDLL.Lua.ErrorMarker);
             Utils.PushRaw(state, translator.Import);
             Utils.PushRaw(state, Searcher);
-            if (state.PCall(3, 1, 0) != LuaStatus.OK) throw new LuaException(state.ToString(-1, false));
+            Utils.PushRaw(state, translator.ReflectGet);
+            Utils.PushRaw(state, translator.ReflectSet);
+            Utils.PushRaw(state, translator.ReflectCall);
+            if (state.PCall(6, 1, 0) != LuaStatus.OK) throw new LuaException(state.ToString(-1, false));
             state.SetField((int)LuaRegistry.Index, Utils.RegKey);
             translator.CreateMetatables();
             state.PushGlobalTable();
@@ -297,13 +323,128 @@ return reg";
         {
             try
             {
-                string name = State.FromIntPtr(L).ToString(1, false);
+                State s = State.FromIntPtr(L);
+                string name = s.ToString(1, false);
                 Type type = loaders.Keys.FirstOrDefault(t => t.FullName == name);
                 if (type != null) LoadType(L, type);
-                State.FromIntPtr(L).PushBoolean(type != null || loaders.Keys.Any(t => t.FullName.StartsWith(name + ".", StringComparison.Ordinal)));
-                return 1;
+                Type reflected = type == null ? AllTypes().FirstOrDefault(t => t.FullName == name) : null;
+                s.PushBoolean(type != null || reflected != null || AllTypes().Any(t => t.Namespace != null
+                    && (t.Namespace == name || t.Namespace.StartsWith(name + ".", StringComparison.Ordinal))));
+                if (reflected == null) return 1;
+                Push(L, reflected);
+                return 2;
             }
-            catch (Exception e) { return LuaDLL.Lua.luaL_error(L, "c# exception:" + e); }
+            catch (Exception e) { return Error(L, e); }
+        }
+
+        private static IEnumerable<Type> AllTypes()
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a =>
+            {
+                try { return a.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); }
+            });
+        }
+
+        private static int Error(IntPtr L, Exception e)
+        {
+            if (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
+            return LuaDLL.Lua.luaL_error(L, "c# exception:" + e);
+        }
+
+        /// <summary>The target of a reflected access: (object, its type), or (null, the type) for statics.</summary>
+        private (object, Type) Target(IntPtr L, bool isStatic)
+        {
+            object o = FastGetCSObj(L, 1);
+            return isStatic ? (null, (Type)o) : (o, o.GetType());
+        }
+
+        private static MemberInfo Member(State s, Type type, bool isStatic)
+        {
+            if (s.Type(2) != LuaType.String) return null;
+            return type.GetMember(s.ToString(2, false), BindingFlags.Public | BindingFlags.FlattenHierarchy
+                | (isStatic ? BindingFlags.Static : BindingFlags.Instance)).FirstOrDefault();
+        }
+
+        /// <summary>get(target, key, isStatic): true for a method, else false and the value.</summary>
+        internal int ReflectGet(IntPtr L)
+        {
+            try
+            {
+                State s = State.FromIntPtr(L);
+                var (target, type) = Target(L, s.ToBoolean(3));
+                MemberInfo member = Member(s, type, target == null);
+                s.PushBoolean(member is MethodInfo);
+                if (target is Array array && s.IsInteger(2)) Push(L, array.GetValue(s.ToInteger(2)));
+                else if (member is FieldInfo f) Push(L, f.GetValue(target));
+                else if (member is PropertyInfo p && p.GetIndexParameters().Length == 0) Push(L, p.GetValue(target));
+                else s.PushNil();
+                return 2;
+            }
+            catch (Exception e) { return Error(L, e); }
+        }
+
+        /// <summary>set(target, key, value, isStatic).</summary>
+        internal int ReflectSet(IntPtr L)
+        {
+            try
+            {
+                State s = State.FromIntPtr(L);
+                var (target, type) = Target(L, s.ToBoolean(4));
+                MemberInfo member = Member(s, type, target == null);
+                if (target is Array array && s.IsInteger(2)) array.SetValue(GetObject(L, 3, type.GetElementType()), s.ToInteger(2));
+                else if (member is FieldInfo f) f.SetValue(target, GetObject(L, 3, f.FieldType));
+                else if (member is PropertyInfo p && p.CanWrite) p.SetValue(target, GetObject(L, 3, p.PropertyType));
+                else return LuaDLL.Lua.luaL_error(L, "cannot set " + s.ToString(2, false));
+                return 0;
+            }
+            catch (Exception e) { return Error(L, e); }
+        }
+
+        /// <summary>call(target, name, isStatic, args...): the first overload the Lua arguments fit; ".ctor" constructs.</summary>
+        internal int ReflectCall(IntPtr L)
+        {
+            try
+            {
+                State s = State.FromIntPtr(L);
+                string name = s.ToString(2, false);
+                var (target, type) = Target(L, s.ToBoolean(3));
+                int count = s.GetTop() - 3;
+                IEnumerable<MethodBase> candidates = name == ".ctor" ? type.GetConstructors()
+                    : type.GetMethods(BindingFlags.Public | BindingFlags.FlattenHierarchy | (target == null ? BindingFlags.Static : BindingFlags.Instance))
+                        .Where(m => m.Name == name && !m.ContainsGenericParameters);
+                foreach (MethodBase m in candidates)
+                {
+                    ParameterInfo[] ps = m.GetParameters();
+                    if (ps.Length != count || ps.Where((p, i) => !Fits(L, i + 4, p.ParameterType)).Any()) continue;
+                    object[] args = ps.Select((p, i) => GetObject(L, i + 4, p.ParameterType)).ToArray();
+                    object result = m is ConstructorInfo c ? c.Invoke(args) : m.Invoke(target, args);
+                    if ((m as MethodInfo)?.ReturnType == typeof(void)) return 0;
+                    Push(L, result);
+                    return 1;
+                }
+                if (name == ".ctor" && type.IsValueType && count == 0) { Push(L, Activator.CreateInstance(type)); return 1; }
+                return LuaDLL.Lua.luaL_error(L, "invalid arguments to " + type.FullName + "." + name);
+            }
+            catch (Exception e) { return Error(L, e); }
+        }
+
+        private bool Fits(IntPtr L, int index, Type type)
+        {
+            State s = State.FromIntPtr(L);
+            switch (s.Type(index))
+            {
+                case LuaType.Nil: return !type.IsValueType;
+                case LuaType.Boolean: return type.IsAssignableFrom(typeof(bool));
+                case LuaType.Number:
+                    if (!s.IsInteger(index)) return type == typeof(double) || type == typeof(float) || type == typeof(object);
+                    return (type.IsPrimitive && type != typeof(bool)) || type.IsEnum || type == typeof(object);
+                case LuaType.String: return type == typeof(string) || type == typeof(byte[]) || type == typeof(object);
+                case LuaType.Function: return typeof(Delegate).IsAssignableFrom(type) || type.IsAssignableFrom(typeof(LuaFunction));
+                case LuaType.Table: return type.IsAssignableFrom(typeof(LuaTable));
+                case LuaType.UserData: return type.IsInstanceOfType(FastGetCSObj(L, index));
+                default: return false;
+            }
         }
 
         private void LoadType(IntPtr L, Type type)
@@ -314,14 +455,19 @@ return reg";
             loader(L);
         }
 
+        /// <summary>The wrap's metatable of the type or its nearest base, else one reaching the type by reflection.</summary>
         private int MetatableFor(IntPtr L, Type type)
         {
             for (Type t = type; t != null; t = t.BaseType)
-            {
-                if (metatables.TryGetValue(t, out int reference)) return reference;
                 if (loaders.ContainsKey(t)) { LoadType(L, t); return metatables[t]; }
-            }
-            return plainMeta;
+            if (metatables.TryGetValue(type, out int reference)) return reference;
+            State s = State.FromIntPtr(L);
+            s.NewTable();
+            AddObjectMetamethods(s, -1);
+            s.PushCopy(-1);
+            Utils.CallReg(s, "members", 1);
+            s.Pop(1);
+            return metatables[type] = s.Ref(LuaRegistry.Index);
         }
 
         public void Push(IntPtr L, object o)
@@ -395,6 +541,7 @@ return reg";
         internal static object Convert(object value, Type type)
         {
             if (value == null || type.IsInstanceOfType(value)) return value;
+            if (type.IsEnum && value is IConvertible) return Enum.ToObject(type, System.Convert.ToInt64(value));
             if (value is IConvertible && (type.IsPrimitive || type == typeof(string))) return System.Convert.ChangeType(value, type);
             return type == typeof(object) ? value : null;
         }
@@ -427,7 +574,7 @@ return reg";
             s.PushCFunction(native);
         }
 
-        private static void CallReg(State s, string name, int argCount)
+        internal static void CallReg(State s, string name, int argCount)
         {
             s.GetField(LuaRegistry.Index, RegKey);
             s.GetField(-1, name);

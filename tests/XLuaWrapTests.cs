@@ -134,4 +134,70 @@ public class XLuaWrapTests
             result = table.concat(seen, ',')");
         Assert.Equal("order1=10,order2=20", lua.Global.Get<string>("result"));
     }
+
+    [Fact]
+    public void LuaSendsAndHearsChineseTextThroughTheGameAndReachesItsUnwrappedClasses()
+    {
+        using (var world = new World())
+        {
+            var pw = new GameObject("PlatformWrapper").AddComponent<PlatformWrapper>();
+            XLuaManager.Instance.Init();
+            LuaEnv lua = XLuaManager.Instance.GetLuaEnv();
+            lua.DoString(@"
+                PLAYER_ID = '玩家7'
+                local pw = CS.PlatformWrapper.Instance
+                pw:UmengOnEvent('事件', '开始')
+                local parts = pw:GetStringSplit('牌!局')
+                split = parts.Length .. ':' .. parts[0] .. parts[1]
+                function PayResultCallBack(json) paid = json end
+                pw:GetLoginInvoke():AddListener(function() token = pw:GetToken() end)
+                CS.ErrUploader.GetInstance():UploadErrMsg('出错了')");
+            GameObject.Find("PlatformWrapper").SendMessage("PayResultCallBack", "支付成功");
+            pw.GetTokenFromServer("{\"access_token\":\"令牌\"}");
+
+            Assert.Equal(new object[] { "事件", "开始" }, EngineHost.AndroidCalls.Single(c => c.method == "UmengOnEvent").args);
+            Assert.Equal(("2:牌局", "支付成功", "令牌"), (lua.Global.Get<string>("split"), lua.Global.Get<string>("paid"), lua.Global.Get<string>("token")));
+            Assert.True(EngineHost.RunUntil(() => world.Errors.Length == 1, 3000, 1));
+            Assert.Equal("[Player_ID = 玩家7]  出错了", world.Errors[0]);
+        }
+    }
+
+    [Fact]
+    public void ReflectionReadsWritesCallsAndConstructsAsTheArgumentsFit()
+    {
+        LuaEnv lua = NewLua(out PlatformWrapper pw);
+        pw.AddPayOrderList("o1", "10");
+        GameConfig.isopenVideo = false;
+        lua.DoString(@"
+            local GameConfig = CS.MelmeLix.GameConfig
+            GameConfig.isopenVideo = true
+            video = GameConfig.isopenVideo
+            local go = CS.UnityEngine.GameObject('made')
+            go.name = go.name .. '!'
+            local parts = CS.PlatformWrapper.Instance:GetStringSplit('a!b')
+            parts[1] = 'c'
+            joined = parts[0] .. parts[1] .. parts.Length
+            local orders = CS.PlatformWrapper.Instance:GetPayOrderList()
+            order = orders:get_Item('o1') .. '/' .. orders.Count
+            y = CS.UnityEngine.Vector3(1, 2, 3).y
+            abs = CS.System.Math.Abs(-2.5) + CS.System.Math.Abs(-2)
+            CS.UnityEngine.Application.platform = 8
+            nothing = go.NoSuchMember
+            local ok, e = pcall(function() go.NoSuchMember = 1 end)
+            setError = e
+            ok, e = pcall(CS.System.Math.Abs, 'x')
+            argError = e
+            ok, e = pcall(function() return orders:get_Item('none') end)
+            thrown = e");
+        Assert.True(GameConfig.isopenVideo);
+        Assert.True(lua.Global.Get<bool>("video"));
+        Assert.NotNull(GameObject.Find("made!"));
+        Assert.Equal("ac2", lua.Global.Get<string>("joined"));
+        Assert.Equal("10/1", lua.Global.Get<string>("order"));
+        Assert.Equal((2.0, 4.5, RuntimePlatform.IPhonePlayer), (lua.Global.Get<double>("y"), lua.Global.Get<double>("abs"), Application.platform));
+        Assert.Null(lua.Global.Get<object>("nothing"));
+        Assert.Equal("cannot set NoSuchMember", lua.Global.Get<string>("setError"));
+        Assert.Equal("invalid arguments to System.Math.Abs", lua.Global.Get<string>("argError"));
+        Assert.StartsWith("c# exception:System.Collections.Generic.KeyNotFoundException", lua.Global.Get<string>("thrown"));
+    }
 }
