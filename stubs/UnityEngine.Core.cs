@@ -263,9 +263,11 @@ namespace UnityEngine
     public class RectTransform : Transform
     {
         public enum Axis { Horizontal, Vertical }
-        public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot = new Vector2(0.5f, 0.5f);
+        private Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f), m_AnchorMax = new Vector2(0.5f, 0.5f), m_Pivot = new Vector2(0.5f, 0.5f);
+        // As in Unity, changing anchors or pivot keeps anchoredPosition: the rect moves.
+        public Vector2 anchorMin { get { return m_AnchorMin; } set { Vector2 a = anchoredPosition; m_AnchorMin = value; anchoredPosition = a; } }
+        public Vector2 anchorMax { get { return m_AnchorMax; } set { Vector2 a = anchoredPosition; m_AnchorMax = value; anchoredPosition = a; } }
+        public Vector2 pivot { get { return m_Pivot; } set { Vector2 a = anchoredPosition; m_Pivot = value; anchoredPosition = a; } }
         public Vector2 sizeDelta = new Vector2(100, 100);
 
         private Vector2 ParentSize { get { return parent is RectTransform p ? p.rect.size : Vector2.zero; } }

@@ -149,6 +149,16 @@ public class ComponentTests
         min.GetSnapData(shop);
         min.GetSnapData(bag);
         Assert.Equal((new Vector3(5, 0, 0), new Vector3(7, 0, 0)), (shop.transform.localPosition, bag.transform.localPosition));
+
+        var title = (RectTransform)UI("Title", root.transform, Vector2.zero, new Vector2(40, 10)).transform;
+        title.anchoredPosition = new Vector2(0, 30);
+        min.SetSnapData(title.gameObject);
+        title.anchorMin = new Vector2(0, 1);
+        title.anchorMax = title.pivot = Vector2.one;
+        title.anchoredPosition = new Vector2(-3, -20);
+        min.GetSnapData(title.gameObject);
+        Assert.Equal((new Vector2(0, 30), new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f)), (title.anchoredPosition, title.anchorMin, title.anchorMax));
+        Assert.Equal((new Vector2(0.5f, 0.5f), new Vector2(40, 10)), (title.pivot, title.rect.size));
     }
 
     [Fact]
