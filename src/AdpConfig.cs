@@ -133,14 +133,14 @@ public class AdpConfig : ScriptableObject
         dataInstance.maxRange = value + defaultValue;
         ins.list.Add(dataInstance);
 
-        // When a neighbour lies closer than defaultValue, the boundary is set to the neighbour's
-        // own value, so the two ranges meet at that point.
+        // When a neighbour lies closer than defaultValue, the boundary is set halfway between the
+        // two values, so the two ranges meet at that point.
         if (max != null)
         {
             float step = Mathf.Abs(max.value - value);
             if (step < defaultValue)
             {
-                max.minRange = max.value - step;
+                max.minRange = max.value - step / 2;
                 dataInstance.maxRange = max.minRange;
             }
         }
@@ -149,7 +149,7 @@ public class AdpConfig : ScriptableObject
             float step = Mathf.Abs(min.value - value);
             if (step < defaultValue)
             {
-                min.maxRange = min.value + step;
+                min.maxRange = min.value + step / 2;
                 dataInstance.minRange = min.maxRange;
             }
         }

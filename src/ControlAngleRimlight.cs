@@ -46,6 +46,11 @@ public class ControlAngleRimlight : MonoBehaviour
         StartCoroutine("SetAngle");
     }
 
+    void OnDestroy()
+    {
+        Destroy(mat);
+    }
+
     IEnumerator SetAngle()
     {
         if (image)

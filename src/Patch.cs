@@ -203,6 +203,7 @@ public class Patch : MonoBehaviour
             Debug.Log(webReqeust.error);
             DownloadVersionCompleted(VersionResType.DownloadFail, null);
         }       
+        webReqeust.Dispose();
     }
 
     private void QuitGame()
@@ -492,7 +493,7 @@ public class Patch : MonoBehaviour
             else
             {
                 Debug.LogError("load assetbundle error!");
-
+                noticeTip.ShowTwoBtnTip("提示", "加载资源文件失败，请重试~", "取消", "确定", QuitGame, () => StartCoroutine(OnLoadAseetBundle()));
                 yield break;
             }
             if (loadCount % 100 == 0)

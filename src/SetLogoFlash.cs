@@ -65,4 +65,9 @@ public class SetLogoFlash : MonoBehaviour
             image.material = mat;
         }
     }
+
+    private void OnDestroy()
+    {
+        Destroy(mat);
+    }
 }

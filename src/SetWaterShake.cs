@@ -57,4 +57,9 @@ public class SetWaterShake : MonoBehaviour
             image.material = mat;
         }
     }
+
+    private void OnDestroy()
+    {
+        Destroy(mat);
+    }
 }

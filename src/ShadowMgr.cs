@@ -87,6 +87,15 @@ public class ShadowMgr : MonoBehaviour
         m_renderTexture.wrapMode = TextureWrapMode.Clamp;
     }
 
+    private void OnDestroy()
+    {
+        // DestroyImmediate, as the component also runs in edit mode.
+        if (m_renderTexture != null)
+        {
+            DestroyImmediate(m_renderTexture);
+        }
+    }
+
     private void SetProjector()
     {
         m_projector = gameObject.GetComponent<Projector>();

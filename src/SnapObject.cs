@@ -176,9 +176,8 @@ public class SnapObject
 			this.childControlWidth = list.childControlWidth;
 			this.childControlHeight = list.childControlHeight;
 			this.childAlignment = list.childAlignment;
-			// This keeps the RectOffset reference itself; later edits made through either side
-			// show up in both.
-			this.padding = list.padding;
+			// A copy, so later edits to the live padding leave the snapshot as it was.
+			this.padding = new RectOffset { left = list.padding.left, right = list.padding.right, top = list.padding.top, bottom = list.padding.bottom };
 
 		}
 
@@ -232,7 +231,7 @@ public class SnapObject
 				list.childControlWidth = this.childControlWidth;
 				list.childControlHeight = this.childControlHeight;
 				list.childAlignment = this.childAlignment;
-				list.padding = this.padding;
+				list.padding = new RectOffset { left = padding.left, right = padding.right, top = padding.top, bottom = padding.bottom };
 
 			}
 		}

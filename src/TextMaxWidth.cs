@@ -24,7 +24,8 @@ public class TextMaxWidth : MonoBehaviour
 
     IEnumerator CheckSize()
     {
-        // Wait one frame so the layout pass has computed the text's width.
+        // Back to its preferred width, then wait one frame so the layout pass has computed it.
+        this.transform.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
         yield return 0;
 
         if (_text.rectTransform.rect.width >= MAX_WIDTH)

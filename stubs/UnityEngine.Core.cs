@@ -27,6 +27,7 @@ namespace UnityEngine
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         public static void Destroy(Object obj) { EngineHost.DestroyObject(obj); }
+        public static void DestroyImmediate(Object obj) { EngineHost.DestroyObject(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;

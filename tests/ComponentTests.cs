@@ -84,11 +84,11 @@ public class ComponentTests
         Assert.Equal(new AdpConfig.AdpData[] { null, config.list[0] }, config.GetSibling(49));
 
         AdpConfig.AdpData below = config.InsertAdpData(56.3f);
-        Assert.Equal((56.3f, 56.3f), (config.list[1].maxRange, below.minRange));
+        Assert.Equal((56.15f, 56.15f), (config.list[1].maxRange, below.minRange), new ApproxComparer());
         AdpConfig.AdpData above = config.InsertAdpData(59.8f);
-        Assert.Equal((59.8f, 59.8f), (above.maxRange, config.list[4].minRange), new ApproxComparer());
-        Assert.Equal("56", config.GetConfig(56.2f));
-        Assert.Equal("56", config.GetConfig(56.3f).Substring(0, 2));
+        Assert.Equal((59.9f, 59.9f), (above.maxRange, config.list[4].minRange), new ApproxComparer());
+        AdpConfig.AdpData between = config.InsertAdpData(56.2f);
+        Assert.Equal((56.1f, 56.25f), (between.minRange, between.maxRange), new ApproxComparer());
 
         config.list.Add(new AdpConfig.AdpData { value = 70, minRange = 49, maxRange = 51 });
         Assert.Equal("70", config.GetConfig(50));
@@ -108,6 +108,7 @@ public class ComponentTests
         GameObject list = UI("List", root.transform, new Vector2(1, 2), new Vector2(30, 40), typeof(VerticalLayoutGroup));
         GameObject grid = UI("Grid", root.transform, new Vector2(3, 4), new Vector2(50, 60), typeof(GridLayoutGroup));
         list.GetComponent<VerticalLayoutGroup>().spacing = 8;
+        list.GetComponent<VerticalLayoutGroup>().padding.left = 4;
         grid.GetComponent<GridLayoutGroup>().cellSize = new Vector2(20, 20);
         grid.GetComponent<GridLayoutGroup>().constraintCount = 3;
         var min = ScriptableObject.CreateInstance<SnapData>();
@@ -122,11 +123,16 @@ public class ComponentTests
         list.transform.localScale = Vector3.one;
         ((RectTransform)list.transform).sizeDelta = new Vector2(1, 1);
         list.GetComponent<VerticalLayoutGroup>().spacing = 0;
+        list.GetComponent<VerticalLayoutGroup>().padding.left = 9;
         grid.GetComponent<GridLayoutGroup>().cellSize = Vector2.zero;
         min.GetSnapData(list);
         min.GetSnapData(grid);
         Assert.Equal((new Vector3(2, 2, 2), new Vector2(30, 40), 8f), (list.transform.localScale, ((RectTransform)list.transform).sizeDelta, list.GetComponent<VerticalLayoutGroup>().spacing));
         Assert.Equal(new Vector2(20, 20), grid.GetComponent<GridLayoutGroup>().cellSize);
+        Assert.Equal(4, list.GetComponent<VerticalLayoutGroup>().padding.left);
+        list.GetComponent<VerticalLayoutGroup>().padding.left = 9;
+        min.GetSnapData(list);
+        Assert.Equal(4, list.GetComponent<VerticalLayoutGroup>().padding.left);
 
         var max = ScriptableObject.CreateInstance<SnapData>();
         list.transform.localPosition = new Vector3(11, 22, 0);

@@ -80,6 +80,12 @@ public class PatchPartsTests
             new DownloadMd5File(url.Replace("!", "0!"), "x!MD5File.bytes", (status, list) => failed = list == null ? status : (DownloadStatus?)null);
             Run(() => failed != null);
             Assert.Equal(DownloadStatus.Failed, failed);
+
+            File.Delete(world.PersistentFile("MD5File.bytes"));
+            failed = null;
+            new DownloadMd5File(url, name, (status, list) => failed = list == null ? status : (DownloadStatus?)null);
+            Run(() => failed != null);
+            Assert.Equal(DownloadStatus.Failed, failed);
         }
     }
 

@@ -152,6 +152,23 @@ public class PatchTests
     }
 
     [Fact]
+    public void ABundleThatDoesNotLoadShowsTheNoticeAndItsRetryLoadsAgain()
+    {
+        using (var world = new World())
+        {
+            world.RunGame();
+            byte[] bundle = File.ReadAllBytes(world.PersistentFile("assetsmap.bytes.assetbundle"));
+            File.WriteAllText(world.PersistentFile("assetsmap.bytes.assetbundle"), "broken");
+            world.RunGame();
+            Assert.Equal("加载资源文件失败，请重试~", StartHost.NoticeText("Content"));
+            File.WriteAllBytes(world.PersistentFile("assetsmap.bytes.assetbundle"), bundle);
+            StartHost.Click("RightBtn");
+            Assert.True(StartHost.RunUntilStopped(3000, 1));
+            Assert.True(StartHost.LoadSceneReached);
+        }
+    }
+
+    [Fact]
     public void AChangedFileTheServerLacksIsTriedThreeTimes()
     {
         using (var world = new World(StartHost.ServerBuild))

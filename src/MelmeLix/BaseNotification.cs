@@ -80,11 +80,11 @@ namespace MelmeLix
             Dictionary<string, MD5Data> remoteMD5List = GetMD5DataList(md5FileContent);
             Dictionary<string, MD5Data> localMD5List = GetLocalMD5File();
             
-            // A list that is missing, empty or has no readable lines ends here with only a log
-            // entry, and onCompleted is not called.
+            // A list that is missing or empty ends the download as failed.
             if (remoteMD5List == null || localMD5List == null)
             {
                 Debug.LogError("local md5file or remote md5file load error!");
+                onCompleted(DownloadStatus.Failed, null);
                 return;
             }
             

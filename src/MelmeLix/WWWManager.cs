@@ -78,10 +78,12 @@ namespace MelmeLix
                 Debug.Log(beginrequest.error);
                 Debug.Log("download url = " + url);
                 Debug.Log("response code : " + beginrequest.responseCode);
+                beginrequest.Dispose();
                 done(DownloadStatus.Failed);
                 yield break;
             }
             byte[] result = beginrequest.downloadHandler.data;
+            beginrequest.Dispose();
 
             GameUtility.SafeWriteAllBytes(path, result);
             done(DownloadStatus.Done);
@@ -115,11 +117,13 @@ namespace MelmeLix
 
             if (request.isNetworkError || request.responseCode != 200)
             {
+                request.Dispose();
                 done(null);
                 yield break;
             }
 
             AssetBundle ab = DownloadHandlerAssetBundle.GetContent(request);
+            request.Dispose();
             done(ab);
         }
 
