@@ -171,13 +171,13 @@ public class Patch : MonoBehaviour
 
         string versionNameUrl = GetServerUrl() + "php.action";
         Debug.Log(versionNameUrl);
-        UnityWebRequest webReqeust = UnityWebRequest.Put(versionNameUrl, reqData);
-        webReqeust.method = "POST";
-        yield return webReqeust.SendWebRequest();
+        UnityWebRequest webRequest = UnityWebRequest.Put(versionNameUrl, reqData);
+        webRequest.method = "POST";
+        yield return webRequest.SendWebRequest();
 
-        if (!webReqeust.isNetworkError && webReqeust.responseCode == 200)
+        if (!webRequest.isNetworkError && webRequest.responseCode == 200)
         {
-            VersionNameResultModel model = JsonUtility.FromJson<VersionNameResultModel>(webReqeust.downloadHandler.text);
+            VersionNameResultModel model = JsonUtility.FromJson<VersionNameResultModel>(webRequest.downloadHandler.text);
             if (!isopenUMStatis)
             {
                 PlatformWrapper.StaticUmengOnEvent("GetVerNameSucc", "版本名称获取成功");
@@ -191,7 +191,7 @@ public class Patch : MonoBehaviour
 
             if ((DownloadVersionFile.GetLocalVersionMD5() + '!' + "version.txt") != remoteVersion)
             {
-                new DownloadVersionFile(string.Format("{0}/{1}/{2}/{3}", model.url, "qcmj/AssetsBundle", currentPlatform, remoteVersion), 3, 1f, DownloadVersionCompleted);
+                new DownloadVersionFile(string.Format("{0}/{1}/{2}/{3}", model.url, "qcmj/AssetsBundle", currentPlatform, remoteVersion), GameConfig.downloadFailCount, GameConfig.downloadFailRetryDelay, DownloadVersionCompleted);
             }
             else
             {
@@ -200,10 +200,10 @@ public class Patch : MonoBehaviour
         }
         else
         {
-            Debug.Log(webReqeust.error);
+            Debug.Log(webRequest.error);
             DownloadVersionCompleted(VersionResType.DownloadFail, null);
         }       
-        webReqeust.Dispose();
+        webRequest.Dispose();
     }
 
     private void QuitGame()
@@ -381,7 +381,7 @@ public class Patch : MonoBehaviour
                 break;
             case DownloadStatus.Failed:
                 failCount++;
-                if (failCount >= 3)
+                if (failCount >= GameConfig.downloadFailCount)
                 {
                     noticeTip.ShowTwoBtnTip("提示", "获取补丁文件失败，请检查网络后重试~", "取消", "确定", QuitGame, UpdateResource);
                 }
@@ -574,9 +574,9 @@ public class Patch : MonoBehaviour
             Debug.Log("Init Lua Assetbundle " + isExistAssetBundle.ToString());
             if (!isExistAssetBundle)
             {
-                string cunString = GameUtility.CombineToUnityPath(AssetBundleUtility.GetPersistentDataPath(), luaAssetBunleName);
-                string streamString = GameUtility.CombineToUnityPath(AssetBundleUtility.GetStreamingAssetsDataPath(), luaAssetBunleName);
-                yield return AsyncCopyFile(streamString, cunString);
+                string persistentPath = GameUtility.CombineToUnityPath(AssetBundleUtility.GetPersistentDataPath(), luaAssetBunleName);
+                string streamingPath = GameUtility.CombineToUnityPath(AssetBundleUtility.GetStreamingAssetsDataPath(), luaAssetBunleName);
+                yield return AsyncCopyFile(streamingPath, persistentPath);
             }
 
             OnLoadLuaAssetBundle();
@@ -612,7 +612,7 @@ public class Patch : MonoBehaviour
         }
         else if (!GameConfig.isopenVideo)
         {
-            go.gameObject.SetActive(true);
+            go.SetActive(true);
             go.transform.SetAsLastSibling();
             if (PlayerPrefs.GetFloat("bgSoundMute") == 2)
             {
@@ -666,9 +666,9 @@ public class Patch : MonoBehaviour
         }
     }
 
-    IEnumerator VideoCallBack(VideoPlayer VideoObject)
+    IEnumerator VideoCallBack(VideoPlayer videoPlayer)
     {
-        while (VideoObject.frame + 1 < (long)VideoObject.frameCount)
+        while (videoPlayer.frame + 1 < (long)videoPlayer.frameCount)
         {
             yield return new WaitForFixedUpdate();
         }
@@ -694,11 +694,11 @@ public class Patch : MonoBehaviour
     {
         string dataPath = AssetBundleUtility.GetPersistentDataPath();
         string resPath = AssetBundleUtility.GetStreamingAssetsDataPath();
-        string[] AssetBundles = {
+        string[] assetBundles = {
             patchAssetBundleName, noticeAssetBundleName
         };
 
-        foreach (string assetBundle in AssetBundles)
+        foreach (string assetBundle in assetBundles)
         {
             string infile = GameUtility.CombineToUnityPath(resPath, assetBundle);
             string outFile = GameUtility.CombineToUnityPath(dataPath, assetBundle);

@@ -68,22 +68,22 @@ namespace MelmeLix
                 yield break;
             }
 
-            UnityWebRequest beginrequest = UnityWebRequest.Get(url);
-            webRequest = beginrequest;
-            yield return beginrequest.Send();
+            UnityWebRequest request = UnityWebRequest.Get(url);
+            webRequest = request;
+            yield return request.Send();
             webRequest = null;
 
-            if (beginrequest.isNetworkError || beginrequest.responseCode != 200)
+            if (request.isNetworkError || request.responseCode != 200)
             {
-                Debug.Log(beginrequest.error);
+                Debug.Log(request.error);
                 Debug.Log("download url = " + url);
-                Debug.Log("response code : " + beginrequest.responseCode);
-                beginrequest.Dispose();
+                Debug.Log("response code : " + request.responseCode);
+                request.Dispose();
                 done(DownloadStatus.Failed);
                 yield break;
             }
-            byte[] result = beginrequest.downloadHandler.data;
-            beginrequest.Dispose();
+            byte[] result = request.downloadHandler.data;
+            request.Dispose();
 
             GameUtility.SafeWriteAllBytes(path, result);
             done(DownloadStatus.Done);
