@@ -79,22 +79,21 @@ public class AdpConfig : ScriptableObject
     {
         // Floors first, so 177.9 is compared as 177.
         value = Mathf.Floor(value);
-        var ins = this;
-        ins.list.Sort(new AdpData());
+        list.Sort(new AdpData());
         AdpData max = null;
         AdpData min = null;
-        for (int i = 0; i < ins.list.Count; i++)
+        for (int i = 0; i < list.Count; i++)
         {
-            if (ins.list[i].value < value)
+            if (list[i].value < value)
             {
-                min = ins.list[i];
+                min = list[i];
             }
         }
-        for (int i = 0; i < ins.list.Count; i++)
+        for (int i = 0; i < list.Count; i++)
         {
-            if (ins.list[i].value > value)
+            if (list[i].value > value)
             {
-                max = ins.list[i];
+                max = list[i];
                 break;
             }
         }
@@ -106,24 +105,23 @@ public class AdpConfig : ScriptableObject
     /// </summary>
     public AdpData InsertAdpData(float value)
     {
-        var ins = this;
-        ins.list.Sort(new AdpData());
+        list.Sort(new AdpData());
 
         AdpData max = null;
         AdpData min = null;
         AdpData dataInstance = null;
-        for (int i = 0; i < ins.list.Count; i++)
+        for (int i = 0; i < list.Count; i++)
         {
-            if (ins.list[i].value < value)
+            if (list[i].value < value)
             {
-                min = ins.list[i];
+                min = list[i];
             }
         }
-        for (int i = 0; i < ins.list.Count; i++)
+        for (int i = 0; i < list.Count; i++)
         {
-            if (ins.list[i].value > value)
+            if (list[i].value > value)
             {
-                max = ins.list[i];
+                max = list[i];
                 break;
             }
         }
@@ -131,7 +129,7 @@ public class AdpConfig : ScriptableObject
         dataInstance.value = value;
         dataInstance.minRange = value - defaultValue;
         dataInstance.maxRange = value + defaultValue;
-        ins.list.Add(dataInstance);
+        list.Add(dataInstance);
 
         // When a neighbour lies closer than defaultValue, the boundary is set halfway between the
         // two values, so the two ranges meet at that point.
@@ -154,7 +152,7 @@ public class AdpConfig : ScriptableObject
             }
         }
         // Sorted again so the new entry takes its place among the others.
-        ins.list.Sort(new AdpData());
+        list.Sort(new AdpData());
         return dataInstance;
     }
 }

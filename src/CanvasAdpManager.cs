@@ -22,7 +22,7 @@ public class CanvasAdpManager :MonoBehaviour
 	}
 	void Start ()
 	{
-		CaculationCanvasMatch ();
+		CalculateCanvasMatch ();
 		MakeAdpWithSnapshot ();
 		SetSafeArea ();
 	}
@@ -60,7 +60,7 @@ public class CanvasAdpManager :MonoBehaviour
 		}
 		
 	}
-	void CaculationCanvasMatch ()
+	void CalculateCanvasMatch ()
 	{
 		var refer = m_scaler.referenceResolution;
 		var screen = Vector2.zero;
@@ -70,8 +70,8 @@ public class CanvasAdpManager :MonoBehaviour
 		var rate_y = refer.y / screen.y;
 		// Blends width and height matching from the gap between the two scale ratios; equal ratios
 		// give 0.5.
-		var reat = -(rate_x - rate_y) / 2 + 0.5f;
-		m_scaler.matchWidthOrHeight = reat;
+		var match = -(rate_x - rate_y) / 2 + 0.5f;
+		m_scaler.matchWidthOrHeight = match;
 	}
 	public SnapData GetSnapInstance ()
 	{

@@ -101,9 +101,9 @@ public class SnapData : ScriptableObject
         }
         else
         {
-            var k = new SnapObject ();
-            k.SetData (gobj);
-            SnapList.Add (k);
+            var snapObject = new SnapObject ();
+            snapObject.SetData (gobj);
+            SnapList.Add (snapObject);
             SnapMap.Add (hashcode, (SnapList.Count - 1));
         }
     }
