@@ -58,14 +58,14 @@ public class ImageViewer : MonoBehaviour, IDragHandler, IEndDragHandler
 		float value = end - start;
 		// Step count comes from the fixed timestep, for example 0.2 s at 0.02 s gives 10 steps. A
 		// time shorter than one step goes straight to SetIndex.
-		int inv = (int)(time / Time.fixedDeltaTime);
-		for (int i = 0; i < inv; i++)
+		int steps = (int)(time / Time.fixedDeltaTime);
+		for (int i = 0; i < steps; i++)
 		{
 			// The shift is negated because UpdateValues uses i - currentIndex + value. At the last
 			// step node "index" sits at offset 0.
-			float tmp = Mathf.Lerp(0, value, 1.0f *  i / inv);
-			UpdateValues(-tmp);
-			Debug.Log(tmp);
+			float shift = Mathf.Lerp(0, value, 1.0f *  i / steps);
+			UpdateValues(-shift);
+			Debug.Log(shift);
 			yield return new WaitForFixedUpdate();
 		}
 		SetIndex(index);
@@ -141,15 +141,15 @@ public class ImageViewer : MonoBehaviour, IDragHandler, IEndDragHandler
 	{
 		float screenSize = type == LayoutType.Horizontal ? Screen.width : Screen.height;		
 		// Drag distance in quarter-screen units: dragging a quarter of the width moves one node.
-		Vector2 weight_v2 = (eventData.position - eventData.pressPosition) / (screenSize / 4);
+		Vector2 drag = (eventData.position - eventData.pressPosition) / (screenSize / 4);
 		if (type == LayoutType.Horizontal)
         {
-			weight = weight_v2.x;
+			weight = drag.x;
 			UpdateValues(weight);
 		}
         else
         {
-			weight = weight_v2.y;
+			weight = drag.y;
 			UpdateValues(weight);
 		}
 	}
@@ -170,11 +170,11 @@ public class ImageViewer : MonoBehaviour, IDragHandler, IEndDragHandler
 
 	IEnumerator PlayAnimation(float start,float end,float time)
     {
-		int inv = (int)(time / Time.fixedDeltaTime);
-		for (int i = 0; i < inv; i++)
+		int steps = (int)(time / Time.fixedDeltaTime);
+		for (int i = 0; i < steps; i++)
 		{
-			float tmp = Mathf.Lerp(start, end, 1.0f * i / inv);
-			UpdateValues(-tmp);
+			float shift = Mathf.Lerp(start, end, 1.0f * i / steps);
+			UpdateValues(-shift);
 			yield return new WaitForFixedUpdate();
 		}
 		UpdateValues(-end);
@@ -214,7 +214,7 @@ public class ImageViewer : MonoBehaviour, IDragHandler, IEndDragHandler
         }
 		public static Node[] CreateNodes(Transform root)
         {
-			List<Node> tmp = new List<Node>();
+			List<Node> nodes = new List<Node>();
 			// Only direct children with an Image become nodes, in hierarchy order. That order
 			// gives each node its index.
 			for (int i = 0; i < root.childCount; i++)
@@ -222,10 +222,10 @@ public class ImageViewer : MonoBehaviour, IDragHandler, IEndDragHandler
 				var image = root.GetChild(i).GetComponent<Image>();
 				if (image != null)
 				{
-					tmp.Add(new Node(image));
+					nodes.Add(new Node(image));
 				}
 			}
-			return tmp.ToArray();
+			return nodes.ToArray();
 		}
     }
 }
