@@ -67,6 +67,7 @@ public class CSharpErrUploader : MonoBehaviour
         // Escaped so newlines and stack-trace symbols survive in the query string.
         string err = System.Uri.EscapeDataString(errMsg);
         string errorInfo = "http://" + MelmeLix.GameConfig.EUri + MelmeLix.GameConfig.GetEPort() + "/error"+"?err=" + err;
-        WWW www = new WWW(errorInfo);        yield return www;
+        WWW www = new WWW(errorInfo);
+        yield return www;
     }
 }

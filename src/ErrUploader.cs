@@ -39,11 +39,11 @@ public class ErrUploader : MonoBehaviour
     {
 		if (Instance == null)
         {
-			GameObject tmp = new GameObject();
+			GameObject go = new GameObject();
 			// AddComponent runs Awake at once, which sets Instance, so the return below gets the
 			// new component.
-			tmp.AddComponent<ErrUploader>();
-			tmp.name = "ErrUploader";
+			go.AddComponent<ErrUploader>();
+			go.name = "ErrUploader";
 		}
 		return Instance;
 	}
