@@ -723,9 +723,9 @@ public class PlatformWrapper : MonoBehaviour
         return cacheGroupID;
     }
 
-    public void SetCacheGroupID(string roomid)
+    public void SetCacheGroupID(string groupid)
     {
-        cacheGroupID = roomid;
+        cacheGroupID = groupid;
     }
 
     public void CaptureScreenshot()

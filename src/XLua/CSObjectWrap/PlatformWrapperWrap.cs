@@ -1157,11 +1157,9 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             
                 PlatformWrapper __cl_gen_to_be_invoked = (PlatformWrapper)translator.FastGetCSObj(L, 1);
-                // The parameter is named roomid but is forwarded to SetCacheGroupID. The name
-                // comes from the C# signature, and the value is stored as the group id.
-                System.String _roomid = LuaAPI.lua_tostring(L, 2);
+                System.String _groupid = LuaAPI.lua_tostring(L, 2);
                 
-                __cl_gen_to_be_invoked.SetCacheGroupID( _roomid );
+                __cl_gen_to_be_invoked.SetCacheGroupID( _groupid );
                 
                 
                 
