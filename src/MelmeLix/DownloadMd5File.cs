@@ -123,8 +123,8 @@ namespace MelmeLix
 
             // Converts CRLF to LF so files with either line ending split into the same lines.
             content = content.Replace("\r\n", "\n");
-            string[] myStrings = content.Split(new char[] { '\n' });
-            foreach (string str in myStrings)
+            string[] lines = content.Split(new char[] { '\n' });
+            foreach (string str in lines)
             {
                 if (string.IsNullOrEmpty(str))
                     continue;

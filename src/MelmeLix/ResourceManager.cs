@@ -56,7 +56,6 @@ namespace MelmeLix
         {
             string assetsMapName = AssetBundleUtility.PackagePathToAssetsPath("AssetsMap.bytes");
             assetsMapName = AssetBundleUtility.AssetBundlePathToAssetBundleName(assetsMapName);
-            string persistentAssetsMapPath = AssetBundleUtility.GetPersistentDataPath(assetsMapName);
             AssetBundle ab = GetAssetBundle(assetsMapName);
             if (ab == null)
             {
