@@ -97,7 +97,7 @@ public class SnapObject
 		StringBuilder str_Info = new StringBuilder ();
 		str_Info.Append (gobj.scene.name);
 		str_Info.Append ("_");
-		str_Info.Append (gobj.transform.root.name.ToString ());
+		str_Info.Append (gobj.transform.root.name);
 		str_Info.Append ("_");
 		str_Info.Append (gobj.transform.childCount.ToString ());
 		str_Info.Append ("_");
